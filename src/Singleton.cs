@@ -2,10 +2,7 @@ using UnityEngine;
 
 public class Singleton
 {
-    /// <summary>
-    /// The instance field is per object, so each Singleton holds its own cached copy.
-    /// </summary>
-    private Singleton instance;
+    private static Singleton instance;
 
     public Singleton() { }
 

@@ -85,4 +85,10 @@ public class GameTests
         Assert.Equal(3, VidasScript.cantidadVidas);
         Assert.False(VidasScript.moriste);
     }
+
+    [Fact]
+    public void SingletonGivesEveryCallerTheSameInstance()
+    {
+        Assert.Same(new Singleton().GetInstance(), new Singleton().GetInstance());
+    }
 }
