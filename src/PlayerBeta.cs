@@ -26,7 +26,7 @@ public class PlayerBeta : MonoBehaviour
     public void NotifyChange()
     {
         Transform t = GetComponent<Switcher>().Player.transform;
-        if (t.localScale.x > 0 != mirandoDerecha) {
+        if ((t.localScale.x > 0) != mirandoDerecha) {
             t.localScale = new Vector3(-t.localScale.x, t.localScale.y, t.localScale.z);
         }
     }
