@@ -11,7 +11,7 @@ public class Switcher : MonoBehaviour
 
     public GameObject Player { get; set; }
 
-    private PlayerBeta p;
+    private PlayerBeta playerBeta;
 
     public PlayerColor PlayerType { get; set; }
 
@@ -33,8 +33,8 @@ public class Switcher : MonoBehaviour
 
     void Start()
     {
-        p = GetComponent<PlayerBeta>();
-        p.NotifyChange();
+        playerBeta = GetComponent<PlayerBeta>();
+        playerBeta.NotifyChange();
     }
 
     // Update is called once per frame
@@ -43,42 +43,42 @@ public class Switcher : MonoBehaviour
             Player = ChangeTo(PlayerColor.Blue);
             // NotifyChange runs after the new child is created but before currentPlayer is
             // updated, so it cannot read the new name from currentPlayer.
-            p.NotifyChange();
+            playerBeta.NotifyChange();
             currentPlayer = "blue";
         }
         if(Input.GetKeyDown(KeyCode.K)) {
             Player = ChangeTo(PlayerColor.Green);
-            p.NotifyChange();
+            playerBeta.NotifyChange();
             currentPlayer = "green";
         }
         if(Input.GetKeyDown(KeyCode.L)) {
             Player = ChangeTo(PlayerColor.Red);
-            p.NotifyChange();
+            playerBeta.NotifyChange();
             currentPlayer = "red";
         }
     }
 
-    private GameObject ChangeTo(PlayerColor c)
+    private GameObject ChangeTo(PlayerColor color)
     {
         // Destroy takes effect at the end of the frame, so the old and new children briefly exist
         // together.
         Destroy(Player);
-        GameObject gh = null;
-        switch (c)
+        GameObject newPlayer = null;
+        switch (color)
         {
             case PlayerColor.Red:
-                gh = Instantiate(redPrefab, transform);
+                newPlayer = Instantiate(redPrefab, transform);
                 PlayerType = PlayerColor.Red;
                 break;
             case PlayerColor.Blue:
-                gh = Instantiate(bluePrefab, transform);
+                newPlayer = Instantiate(bluePrefab, transform);
                 PlayerType = PlayerColor.Blue;
                 break;
             case PlayerColor.Green:
-                gh = Instantiate(greenPrefab, transform);
+                newPlayer = Instantiate(greenPrefab, transform);
                 PlayerType = PlayerColor.Green;
                 break;
         }
-        return gh;
+        return newPlayer;
     }
 }
