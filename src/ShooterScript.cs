@@ -32,7 +32,7 @@ public class ShooterScript : MonoBehaviour
             audioSource.Play();
             // With attackCD 1 and 60 fps the lock lasts about 60 frames; the flag clears on the
             // first frame the timer is at or below zero.
-            attackTimer = attackCD; // Se vuelve a poner el valor deatttackCD
+            attackTimer = attackCD; // Se vuelve a poner el valor de attackCD
             GameObject _bullet = Instantiate(bulletPrefab, zonaDisparo.transform.position, zonaDisparo.transform.rotation);
             // The arrow copies direction and scale at spawn time, so later turns of the player do
             // not affect it.

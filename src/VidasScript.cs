@@ -19,7 +19,7 @@ public class VidasScript : MonoBehaviour
             audioSource.clip = sonidoDolor;
             audioSource.Play();
             cantidadVidas--;
-            bleeding = true; // Se activa la flag isBleeding
+            bleeding = true; // Se activa la flag bleeding
             bleedTimer = bleedCD; // Se vuelve a poner el valor de bleedCD
             Debug.Log("Te quedan " + cantidadVidas);
             // Only exactly zero sets moriste; while invulnerable, hits are ignored, so the count
@@ -39,7 +39,7 @@ public class VidasScript : MonoBehaviour
             audioSource.clip = sonidoDolor;
             audioSource.Play();
             cantidadVidas--;
-            bleeding = true; // Se activa la flag isBleeding
+            bleeding = true; // Se activa la flag bleeding
             bleedTimer = bleedCD; // Se vuelve a poner el valor de bleedCD
             Debug.Log("Te quedan " + cantidadVidas);
             if (cantidadVidas == 0) {
